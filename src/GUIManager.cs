@@ -446,7 +446,7 @@ public class GUIManager : MonoBehaviour
     }
 	public void OnPlay()
 	{
-        huntingcoins.text = ""+coinss;
+        huntingcoins.text = ""+ScoreManager.Instance.totalCoins;
         SoundManager.Instance.onButtonClick ();
 		GameManager.Instance.mainstate = GameManager.MainStates.GUN1;
         CrossMarket.Hide();
