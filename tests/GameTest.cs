@@ -44,12 +44,4 @@ public abstract class GameTest
 	{
 		return ((Text)typeof(GUIManager).GetField(name).GetValue(gui)).text;
 	}
-
-	protected int AdsAsked
-	{
-		get
-		{
-			return AdsManager.Instance.asked;
-		}
-	}
 }

@@ -255,9 +255,9 @@ public class JobTests : GameTest
 
 	void Expect(bool adAsked, bool timeStopped, params string[] lines)
 	{
-		int asked = AdsAsked;
+		int asked = AdsManager.Instance.asked;
 		Press(lines);
-		Assert.Equal(adAsked ? asked + 1 : asked, AdsAsked);
+		Assert.Equal(adAsked ? asked + 1 : asked, AdsManager.Instance.asked);
 		Assert.Equal(timeStopped ? 0 : 1, Time.timeScale);
 	}
 
