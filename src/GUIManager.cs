@@ -201,7 +201,7 @@ public class GUIManager : MonoBehaviour
 	{
 		// A missing "bestkills" key shows 0.
 		KillOnRecord.text = "" + PlayerPrefs.GetInt ("bestkills", 0);
-		CoinOnRecord.text =""+ ScoreManager.Instance.totalCoins.ToString();
+		CoinOnRecord.text =""+ ScoreManager.Instance.totalCoins;
 		SoundManager.Instance.onButtonClick();
 
 		GameManager.Instance.mainstate = GameManager.MainStates.RECORD;
@@ -339,23 +339,23 @@ public class GUIManager : MonoBehaviour
 		if(what==1)
 		{
 		GameManager.Instance.mainstate = GameManager.MainStates.GAMEOVERFILL;
-		GameOvercoinszombieinvated.text = ""+ScoreManager.Instance.totalCoins.ToString();
+		GameOvercoinszombieinvated.text = ""+ScoreManager.Instance.totalCoins;
 		// UpdateKills runs before currentKills is read so the shown count includes this run's
 		// result.
 		ScoreManager.Instance.UpdateKills();
-		GameOverKillszombieinvated.text =""+ScoreManager.Instance.currentKills.ToString();
-		GameOverClipszombieinvated.text = ""+GunHanddle.instance.CurrentGun.Clip.ToString();
-		GameOverMagazinezombieinvated.text = ""+GunHanddle.instance.CurrentGun.Magazine.ToString();
+		GameOverKillszombieinvated.text =""+ScoreManager.Instance.currentKills;
+		GameOverClipszombieinvated.text = ""+GunHanddle.instance.CurrentGun.Clip;
+		GameOverMagazinezombieinvated.text = ""+GunHanddle.instance.CurrentGun.Magazine;
 	        }
 		else
 		if(what==2)
 		{
 			GameManager.Instance.mainstate = GameManager.MainStates.GAMEOVERKILL;
-			GameOvercoinskillallies.text = ""+ScoreManager.Instance.totalCoins.ToString();
+			GameOvercoinskillallies.text = ""+ScoreManager.Instance.totalCoins;
 			ScoreManager.Instance.UpdateKills();
-			GameOverKillskillallies.text = ""+ScoreManager.Instance.currentKills.ToString();
-			GameOverClipskillallies.text = ""+GunHanddle.instance.CurrentGun.Clip.ToString();
-			GameOverMagazinekillallies.text = ""+GunHanddle.instance.CurrentGun.Magazine.ToString();
+			GameOverKillskillallies.text = ""+ScoreManager.Instance.currentKills;
+			GameOverClipskillallies.text = ""+GunHanddle.instance.CurrentGun.Clip;
+			GameOverMagazinekillallies.text = ""+GunHanddle.instance.CurrentGun.Magazine;
 		}
 		Invoke("AdsCall", 0.5f);
 	}
@@ -721,7 +721,7 @@ public class GUIManager : MonoBehaviour
 		if (GameManager.Instance.mainstate == GameManager.MainStates.GAME)
 		{
 			
-			Kills.text =""+ScoreManager.Instance.currentKills.ToString();
+			Kills.text =""+ScoreManager.Instance.currentKills;
 			Ingamecoins.text = ""+ScoreManager.Instance.totalCoins;
 			inGamebullets.text = GunHanddle.instance.CurrentGun.Clip.ToString();
 			inGameMagazine.text = GunHanddle.instance.CurrentGun.Magazine.ToString ();
