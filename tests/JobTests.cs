@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job of shared/jobs.md, in its order.
+/// One test for each thing the game offers a player.
 /// </summary>
 public class JobTests : GameTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: prices, equipping, the back key, game time, ammo and best kills.
+/// The rules the screens rest on: prices, equipping, the back key, game time, ammo and best kills.
 /// </summary>
 public class RuleTests : GameTest
 {
